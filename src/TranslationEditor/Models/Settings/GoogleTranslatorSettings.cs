@@ -1,0 +1,7 @@
+namespace LSACreator.Models.Settings
+{
+    public class GoogleTranslatorSettings
+    {
+        public string APIKey { get; set; }
+    }
+}
