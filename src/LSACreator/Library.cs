@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Resources;
 
-using TBS.Data;
 using TBS.Diagnostics;
 using TBS.Reflection;
 using TBS.Utils;

@@ -7,7 +7,6 @@ using TBS.IO;
 using TBS.Threading;
 using TBS.Diagnostics;
 using TBS.User;
-using TBS.Data;
 using TBS;
 using TBS.Forms;
 using System.Windows.Forms;
@@ -16,7 +15,6 @@ using System.Globalization;
 using TBS.Data.History;
 using Mono.Cecil;
 using System.Reflection;
-using TBS.ObjectModel;
 
 namespace LSACreator
 {

@@ -1,8 +1,6 @@
 using LSACreator.Data;
-using LSACreator.Data.Localization;
 using LSACreator.Models.Export;
-using LSACreator.Models.Project;
-using LSACreator.Translator;
+using LSACreator.Plugins;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +8,6 @@ using System.Windows.Forms;
 using TBS;
 using TBS.Collections.ObjectModel;
 using TBS.Controls;
-using TBS.Data.Collections;
 using TBS.Data.History;
 using TBS.Forms;
 using TBS.IO;

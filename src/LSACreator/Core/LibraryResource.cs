@@ -293,7 +293,7 @@ namespace LSACreator
             {
               var d = MessageBox.Show(e.Message, Names.TranslatorError, MessageBoxButtons.AbortRetryIgnore);
               if (d == DialogResult.Retry) retried = true;
-              else if (d == DialogResult.Abort) throw new ELMEVEX.User.UserException(string.Empty);
+              else if (d == DialogResult.Abort) throw new TBS.User.UserException(string.Empty);
             }
             else throw;
           }

@@ -20,6 +20,8 @@ namespace LSACreator.Translators
     {
         private static string[] SupportedLanguages;
 
+        private static readonly string ServiceAddress = System.Configuration.ConfigurationManager.AppSettings["GoogleTranslateAddress"] ?? "https://www.googleapis.com/language/translate/v2";
+
         public string Key { get; private set; }
         private TimeoutWebClient m_webclient = new TimeoutWebClient();
 
@@ -55,7 +57,7 @@ namespace LSACreator.Translators
             if (!SupportedLanguages.Contains(dc))
                 throw new Exception(ExceptionNames.LanguageNotSupportedExceptionF.ErrorSafeFormat(CultureHelper.GetDisplayName(destinationCulture)));
 
-            string address = string.Format("https://www.googleapis.com/language/translate/v2?key={0}&source={1}&target={2}&q={3}", Key, sc, dc, HttpUtility.UrlEncode(source, Encoding.UTF8));
+            string address = string.Format("{4}?key={0}&source={1}&target={2}&q={3}", Key, sc, dc, HttpUtility.UrlEncode(source, Encoding.UTF8), ServiceAddress);
             try
             {
                 string response = m_webclient.DownloadString(address);
@@ -75,7 +77,7 @@ namespace LSACreator.Translators
         {
             NameValueCollection queryString = HttpUtility.ParseQueryString(string.Empty);
             queryString["key"] = Key;
-            string address = "https://www.googleapis.com/language/translate/v2/languages?" + queryString.ToString();
+            string address = ServiceAddress + "/languages?" + queryString.ToString();
             try
             {
                 string response = m_webclient.DownloadString(address);

@@ -1,5 +1,4 @@
 using TBS.Forms;
-using TBS.Logging;
 using TBS.Threading;
 using LSACreator.Forms.Pages;
 using TBS.UI;

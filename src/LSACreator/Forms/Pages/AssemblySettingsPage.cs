@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using LSACreator.Forms.Pages;
 using LSACreator.Properties;
 using TBS.Forms;
-using TBS.Formatting;
 using LSACreator.Models.Settings;
 using LSACreator.Models;
 using TBS.UI;

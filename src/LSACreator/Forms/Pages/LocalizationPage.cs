@@ -17,7 +17,6 @@ using LSACreator.Models.Import;
 using LSACreator.Models.Export;
 using LSACreator.Models.Settings;
 using LSACreator.Translators;
-using LSACreator.Logic;
 using LSACreator.Data;
 using LSACreator.Forms.Controllers;
 using System.Linq.Expressions;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using LSACreator.Licensing;
 using TBS;
 using TBS.Controls;
-using TBS.Data;
 using TBS.Diagnostics;
 using TBS.Forms;
 using TBS.IO;

@@ -1,15 +1,10 @@
-using LSACreator.Localization;
 using LSACreator.Models;
 using LSACreator.Models.Settings;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using ELMEVEX;
-using ELMEVEX.ComponentModel;
-using ELMEVEX.Data;
-using ELMEVEX.Localization;
-using ELMEVEX.UI.Attributes;
-using ELMEVEX.UI.Collections;
+using TBS.ComponentModel;
+using TBS.UI.Attributes;
 
 namespace LSACreator.ViewModels
 {
@@ -50,7 +45,7 @@ namespace LSACreator.ViewModels
         /// </summary>
         /// <value>The filters.</value>
         [UILabel(Show = true)]
-        [UILayout(Row = 1, RowSizeMode = ELMEVEX.UI.SizeMode.Fill)]
+        [UILayout(Row = 1, RowSizeMode = TBS.UI.SizeMode.Fill)]
         [UIList(ViewType = UIListViewType.List)]
         public BindingChildCollection<ListColumnFilter> Filters{ get; }
 

@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
+using System.IO;
 using LSACreator.Models;
 using Mono.Cecil;
+using Newtonsoft.Json;
 
 namespace LSACreator.Models.Settings
 {
@@ -136,5 +138,10 @@ namespace LSACreator.Models.Settings
 
         // Clone settings to support memento
         public object Clone() => MemberwiseClone();
+
+        // Settings are kept as JSON beside the library's translations
+        public static AssemblySettings FromFile(string path) => JsonConvert.DeserializeObject<AssemblySettings>(File.ReadAllText(path));
+
+        public void ToFile(string path) => File.WriteAllText(path, JsonConvert.SerializeObject(this, Formatting.Indented));
     }
 }

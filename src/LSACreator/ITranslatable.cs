@@ -1,0 +1,9 @@
+namespace LSACreator
+{
+    public interface ITranslatable
+    {
+        void CalculateTranslateCost(TranslateInfo info);
+
+        void Translate(TranslateInfo info);
+    }
+}

@@ -1,0 +1,7 @@
+namespace LSACreator.Plugins.Internal
+{
+    public interface IPluginBase
+    {
+        IApplicationPluginInfo ApplicationPluginInfo { get; set; }
+    }
+}

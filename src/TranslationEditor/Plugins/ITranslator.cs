@@ -1,0 +1,9 @@
+using System.Globalization;
+
+namespace LSACreator.Plugins
+{
+    public interface ITranslator
+    {
+        string Translate(string text, CultureInfo sourceCulture, CultureInfo destinationCulture);
+    }
+}

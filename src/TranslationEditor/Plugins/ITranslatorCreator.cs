@@ -1,0 +1,9 @@
+namespace LSACreator.Plugins
+{
+    public interface ITranslatorCreator
+    {
+        string TranslatorDisplayName { get; }
+
+        ITranslator CreateTranslator();
+    }
+}
