@@ -42,7 +42,7 @@ namespace LSACreator
 
         public static string RecentProjectConfigFilePath => Path.Combine(ProgramDataPath, "RecentProjects.txt");
 
-        public static string ProgramPluginsDirectory => Path.Combine(Application.StartupPath, "Plugins");
+        public static string ProgramPluginsDirectory => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugins");
 
         public static string ProgramRegistryKey => @"Software\" + ProductName;
 

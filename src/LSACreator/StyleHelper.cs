@@ -25,6 +25,9 @@ namespace LSACreator
 			Color.FromArgb(252,180,65),
 			Color.FromArgb(149,52,11) };
 
+		// Mono's System.Windows.Forms.DataVisualization leaves the Chart unimplemented (it throws): there the pages go without their charts.
+		public static readonly bool ChartsSupported = System.Type.GetType("Mono.Runtime") == null;
+
 		public static readonly Font TreeNodeFontBold = new Font("Verdana", 8.25F, FontStyle.Bold);
 		public static readonly Font TreeNodeFont = new Font("Verdana", 8.25F, FontStyle.Regular);
 

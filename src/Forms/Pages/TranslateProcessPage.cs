@@ -102,6 +102,14 @@ namespace LSACreator.Forms.Pages
             };
             exportTxtDictionary.DockLeft = true;
 
+            if (StyleHelper.ChartsSupported) { InitializeCharts(); }
+
+            RefreshControls();
+            RefreshTableDetails();
+        }
+
+        private void InitializeCharts()
+        {
             C_Cost.Series.Add("A").ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Pie;
             C_Cost.Legends.Add("A");
             C_Cost.Palette = System.Windows.Forms.DataVisualization.Charting.ChartColorPalette.None;
@@ -111,9 +119,6 @@ namespace LSACreator.Forms.Pages
             C_Result.Legends.Add("A");
             C_Result.Palette = System.Windows.Forms.DataVisualization.Charting.ChartColorPalette.None;
             C_Result.PaletteCustomColors = StyleHelper.ChartPallete;
-
-            RefreshControls();
-            RefreshTableDetails();
         }
 
         private void RefreshControls()
@@ -196,7 +201,7 @@ namespace LSACreator.Forms.Pages
             this.L_Result_Error.Text = "" + this.ResultError;
             this.L_Result_ToOverride.Text = "" + this.ResultToOverride;
 
-            RefreshCharts();
+            if (StyleHelper.ChartsSupported) { RefreshCharts(); }
         }
 
         private void RefreshCharts()
@@ -683,8 +688,8 @@ namespace LSACreator.Forms.Pages
             this.P_Head.SuspendLayout();
             this.panel1.SuspendLayout();
             this.tableLayoutPanel7.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.C_Cost)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.C_Result)).BeginInit();
+            if (StyleHelper.ChartsSupported) ((System.ComponentModel.ISupportInitialize)(this.C_Cost)).BeginInit();
+            if (StyleHelper.ChartsSupported) ((System.ComponentModel.ISupportInitialize)(this.C_Result)).BeginInit();
             this.tableLayoutPanel1.SuspendLayout();
             this.BP_TranslateStatistics.SuspendLayout();
             this.tableLayoutPanel3.SuspendLayout();
@@ -897,7 +902,7 @@ namespace LSACreator.Forms.Pages
             this.C_Cost.BorderlineColor = System.Drawing.Color.Silver;
             this.C_Cost.BorderlineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
             chartArea1.Name = "ChartArea1";
-            this.C_Cost.ChartAreas.Add(chartArea1);
+            if (StyleHelper.ChartsSupported) this.C_Cost.ChartAreas.Add(chartArea1);
             resources.ApplyResources(this.C_Cost, "C_Cost");
             this.C_Cost.Name = "C_Cost";
             // 
@@ -907,7 +912,7 @@ namespace LSACreator.Forms.Pages
             this.C_Result.BorderlineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
             chartArea2.BorderColor = System.Drawing.Color.Empty;
             chartArea2.Name = "ChartArea1";
-            this.C_Result.ChartAreas.Add(chartArea2);
+            if (StyleHelper.ChartsSupported) this.C_Result.ChartAreas.Add(chartArea2);
             resources.ApplyResources(this.C_Result, "C_Result");
             this.C_Result.Name = "C_Result";
             this.C_Result.Palette = System.Windows.Forms.DataVisualization.Charting.ChartColorPalette.None;
@@ -1259,8 +1264,8 @@ namespace LSACreator.Forms.Pages
             this.P_Head.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.tableLayoutPanel7.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.C_Cost)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.C_Result)).EndInit();
+            if (StyleHelper.ChartsSupported) ((System.ComponentModel.ISupportInitialize)(this.C_Cost)).EndInit();
+            if (StyleHelper.ChartsSupported) ((System.ComponentModel.ISupportInitialize)(this.C_Result)).EndInit();
             this.tableLayoutPanel1.ResumeLayout(false);
             this.BP_TranslateStatistics.ResumeLayout(false);
             this.tableLayoutPanel3.ResumeLayout(false);

@@ -1824,7 +1824,7 @@ namespace LSACreator.Forms.Pages
 		void RefreshCharts()
 		{
 			ChartsSettings settings = ApplicationSettings.Instance.ChartsSettings;
-			bool showCharts = settings.ShowFlagCharts || settings.ShowTranslationProgressCharts;
+			bool showCharts = StyleHelper.ChartsSupported && (settings.ShowFlagCharts || settings.ShowTranslationProgressCharts);
 			P_MainFooter.Visible = showCharts;
 			if (!showCharts)
 				return;

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace TBS.Collections.ObjectModel
 {
-    public class SortableBindingList<T> : BindingList<T>
+    public class SortableBindingList<T> : BindingList<T>, ITypedList
     {
         private bool m_isSorted;
         private PropertyDescriptor m_sortProperty;
@@ -46,6 +46,18 @@ namespace TBS.Collections.ObjectModel
         {
             m_isSorted = false;
             m_sortProperty = null;
+        }
+
+        // The columns a grid binds to are the items' own properties: an item that describes itself
+        // (ICustomTypeDescriptor, e.g. a row with a column per culture) is asked for them.
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            return Count > 0 ? TypeDescriptor.GetProperties(this[0]) : TypeDescriptor.GetProperties(typeof(T));
+        }
+
+        public string GetListName(PropertyDescriptor[] listAccessors)
+        {
+            return typeof(T).Name;
         }
 
         private static int Compare(object x, object y)

@@ -1,0 +1,19 @@
+using Xunit;
+
+namespace LSACreator.Tests
+{
+    public class TextHelperTests
+    {
+        [Fact]
+        public void OptymalizeTextForTranslator_CollapsesWhitespaceAndKeepsLineBreaks()
+        {
+            Assert.Equal("a b\nc\r\nd", TextHelper.OptymalizeTextForTranslator("  a \t b \nc\r\nd  "));
+        }
+
+        [Fact]
+        public void CalculateWordCount_JoinsHyphenatedWords()
+        {
+            Assert.Equal(3, TextHelper.CalculateWordCount("well-known - words, 42"));
+        }
+    }
+}
