@@ -127,7 +127,7 @@ namespace LSACreator
 
 			if (!File.Exists(fileLocation) || createNew)
 			{
-				Directory.CreateDirectory(Path.GetDirectoryName(fileLocation));
+				Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileLocation)));
 				File.WriteAllText(fileLocation, "");
 				isNewProject = true;
 			}
@@ -312,7 +312,7 @@ namespace LSACreator
 		}
 		public void ExportSourceToXML(string fileLocation)
 		{
-			Directory.CreateDirectory(Path.GetDirectoryName(fileLocation));
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileLocation)));
 
 			var document = new XDocument(
 				new XElement(this.GetType().Name,
@@ -438,7 +438,7 @@ namespace LSACreator
 								}
 								foreach (var resource in library.Resources)
 								{
-									foreach (var data in resource.Localizations)
+									foreach (var data in resource.Localizations.ToArray())
 									{
 										if (settings.ImportCulture.Name == "" || settings.ImportCulture.Name == data.Culture.Name)
 										{

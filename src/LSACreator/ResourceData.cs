@@ -118,6 +118,9 @@ namespace LSACreator
             Flags = new UndoRedoDictionary<string, TranslationFlag>();
             Comments = new UndoRedoDictionary<string, string>();
             CorruptedExceptions = Enumerable.Empty<System.Exception>();
+            Owner.Owner.Owner.UndoRedoManager.TryAddWatch(Data);
+            Owner.Owner.Owner.UndoRedoManager.TryAddWatch(Flags);
+            Owner.Owner.Owner.UndoRedoManager.TryAddWatch(Comments);
         }
 
         public ResourceData(LibraryResource owner, CultureInfo culture, String fileLocation)
@@ -167,6 +170,9 @@ namespace LSACreator
                 {
                     rw.AddResource(Resource.Key, Resource.Value);
                 }
+                // Mono's ResXResourceWriter writes its header only with a first entry (and throws without one)
+                if (Data.Count == 0)
+                    ((ResXResourceWriter)rw).AddMetadata("Culture", Culture.Name);
             }
 
 

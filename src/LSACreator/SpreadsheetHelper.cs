@@ -68,6 +68,7 @@ namespace LSACreator
 		{
 			using (ExcelPackage p = new ExcelPackage(new FileInfo(fileName)))
 			{
+				p.Compatibility.IsWorksheets1Based = false;
 				var ws = p.Workbook.Worksheets[0];
 
 				var findIndex = new Func<SpreadsheetColumn, int>(x =>

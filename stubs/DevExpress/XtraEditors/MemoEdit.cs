@@ -21,6 +21,14 @@ namespace DevExpress.XtraEditors
             set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D; }
         }
 
+        // a click gives the box the focus: under Mono a grid that ends its edit on the same click takes it back otherwise
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (!Focused)
+                Focus();
+            base.OnMouseDown(e);
+        }
+
         protected override bool IsInputKey(Keys keyData)
         {
             if (keyData == Keys.Enter)

@@ -312,6 +312,7 @@ namespace LSACreator.Forms.Pages
 			#region Filter
 
 			TSTB_Filter.TextChanged += TSTB_Filter_TextChanged;
+			TSTB_Filter.TextBox.MinimumSize = new Size(120, 0);
 			#endregion
 
 		}
@@ -416,6 +417,7 @@ namespace LSACreator.Forms.Pages
 				using (new UndoRedoManagerSuspender())
 					Project.ImportSourceFromXML(filePath, settings);
 				RefreshTree();
+				RefreshOnDataChange();
 			}
 		}
 

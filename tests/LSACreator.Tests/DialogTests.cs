@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LSACreator.Forms.Pages;
+using LSACreator.Models.Settings;
+using LSACreator.ViewModels;
+using TBS.Forms;
+using TBS.UI.Desktop;
+using Xunit;
+
+namespace LSACreator.Tests
+{
+    // Drives modal windows as a user would: a timer performs the steps in order while the action shows them.
+    internal static class Gui
+    {
+        public static void Run(Action action, params Func<bool>[] steps)
+        {
+            int next = 0;
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    if (DateTime.Now > deadline)
+                    {
+                        // give up: close the windows one by one, the latest first
+                        Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal)?.Dispose();
+                    }
+                    else if (next < steps.Length)
+                    {
+                        int step = next++;
+                        if (!steps[step]())
+                            next = step;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            Assert.Equal(steps.Length, next);
+        }
+
+        // Pumps messages until the condition holds (background work completes on the UI thread)
+        public static void WaitFor(Func<bool> condition)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            while (!condition() && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        public static Form TopForm => Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+
+        public static T Find<T>(string name) where T : Control
+        {
+            Form form = TopForm;
+            return form == null ? null : form.Controls.Find(name, true).OfType<T>().FirstOrDefault();
+        }
+
+        public static Func<bool> Click(string text)
+        {
+            return () =>
+            {
+                Form form = TopForm;
+                Button button = form == null ? null : All(form).OfType<Button>().FirstOrDefault(x => x.Text == text && x.Visible && x.Enabled);
+                // clicked from the message loop, not from the timer's tick: Mono's timer doesn't tick again while its tick runs a dialog
+                button?.BeginInvoke(new Action(button.PerformClick));
+                return button != null;
+            };
+        }
+
+        public static Func<bool> Do(Action action)
+        {
+            return () => { action(); return true; };
+        }
+
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in All(control))
+                    yield return child;
+            }
+        }
+    }
+
+    public class DialogTests
+    {
+        private static readonly CultureInfo German = CultureInfo.GetCultureInfo("de-DE");
+
+        [Fact]
+        public void SettingsPage_OkAppliesItsValues_CancelDoesNot()
+        {
+            Project project = new Project(Path.Combine(TestLibrary.TempDirectory(), "P.lsaproj"), true);
+            bool ok = false;
+
+            ProjectSettingsPage page = new ProjectSettingsPage(project);
+            Gui.Run(() => ok = page.ShowDialog(), Gui.Do(() => Gui.Find<TextBox>("TB_ProjectName").Text = "Renamed"), Gui.Click("OK"));
+            Assert.True(ok);
+            Assert.Equal(PageCloseAction.Ok, page.CloseAction);
+            Assert.Equal("Renamed", project.ProjectName);
+
+            page = new ProjectSettingsPage(project);
+            Gui.Run(() => ok = page.ShowDialog(), Gui.Do(() => Gui.Find<TextBox>("TB_ProjectName").Text = "Other"), Gui.Click("Cancel"));
+            Assert.False(ok);
+            Assert.Equal(PageCloseAction.Cancel, page.CloseAction);
+            Assert.Equal("Renamed", project.ProjectName);
+        }
+
+        [Fact]
+        public void DynamicWindow_RefusesOkWhileModelHasAnError_ThenCallsOnAccept()
+        {
+            ListViewSettings settings = new ListViewSettings();
+            ListSettingsViewModel model = new ListSettingsViewModel(settings, new CultureInfo[0]);
+            ListColumnFilter filter = new ListColumnFilter { FilterType = ListColumnFilterType.Contains, FilterValue = "" };
+            model.Columns[0].Filters.Add(filter);
+            bool? result = null;
+
+            using (IDynamicWindow window = UIManager.CreateDynamicWindow(model))
+            {
+                Gui.Run(() => result = window.ShowDialog(),
+                    Gui.Click("OK"),
+                    Gui.Do(() =>
+                    {
+                        // still open, and nothing copied to the settings
+                        Assert.Empty(settings.KeyColumn.Filters);
+                        filter.FilterValue = "btn";
+                    }),
+                    Gui.Click("OK"));
+
+                Assert.True(result);
+                Assert.Same(model, window.AcceptedModel);
+            }
+            Assert.Equal("btn", settings.KeyColumn.Filters.Single().FilterValue);
+        }
+
+        [Fact]
+        public void BackgroundWork_ErrorGoesToNavigator_UnlessCompletionHandlesIt()
+        {
+            using (Navigator navigator = new Navigator())
+            {
+                navigator.Navigate(new Page());
+                navigator.Show();
+                bool completed = false;
+
+                MainThreadManager.RunAtBackground((s, e) => throw new InvalidOperationException("work failed"), (s, e) => completed = true);
+                Gui.Run(() => Gui.WaitFor(() => navigator.State != null), () =>
+                {
+                    Form box = Gui.TopForm;
+                    if (box == navigator)
+                        return false;
+                    box.Close();
+                    return true;
+                });
+                Assert.False(completed);
+                Assert.Equal(DataStateType.Error, navigator.State.Type);
+                Assert.Equal("work failed", navigator.State.Text);
+
+                navigator.State = null;
+                Exception error = null;
+                MainThreadManager.RunAtBackground((s, e) => throw new InvalidOperationException("handled"), true, (s, e) => error = e.Error);
+                Gui.WaitFor(() => error != null);
+                Assert.Equal("handled", error.Message);
+                Assert.Null(navigator.State);
+            }
+        }
+
+        [Fact]
+        public void DictionarySettingsPage_KeepsAddedDictionaryOnOk_AndChangesNothingOnCancel()
+        {
+            string file = Path.Combine(TestLibrary.TempDirectory(), "de.txt");
+            File.WriteAllText(file, "Hello\tHallo\r\n");
+            DictionaryTranslatorSettings settings = new DictionaryTranslatorSettings();
+
+            DictionarySettingsPage page = new DictionarySettingsPage(settings);
+            Gui.Run(() => page.ShowDialog(),
+                Gui.Click("Add"),
+                () =>
+                {
+                    // the file dialog: its file name box
+                    ComboBox name = Gui.TopForm is Navigator ? null : Gui.All(Gui.TopForm).OfType<ComboBox>().FirstOrDefault(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (name == null)
+                        return false;
+                    name.Text = file;
+                    return true;
+                },
+                Gui.Click("Open"),
+                () =>
+                {
+                    // once the file dialog has returned and the dictionary is listed and selected
+                    if (!(Gui.TopForm is Navigator) || Gui.Find<ListView>("LV_Dictionaries").SelectedItems.Count == 0)
+                        return false;
+                    Gui.Find<ComboBox>("CB_TargetLanguage").SelectedItem = German;
+                    return true;
+                },
+                Gui.Click("OK"));
+
+            DictionaryInfo info = settings.Dicionaries.Single();
+            Assert.Equal(file, info.DictionaryFilePath);
+            Assert.True(CultureHelper.IsNeutralLanguage(info.SourceLanguage));
+            Assert.Equal(German, info.TargetLanguage);
+
+            page = new DictionarySettingsPage(settings);
+            Gui.Run(() => page.ShowDialog(),
+                Gui.Do(() => Gui.Find<ListView>("LV_Dictionaries").Items[0].Selected = true),
+                Gui.Do(() => Gui.Find<ComboBox>("CB_TargetLanguage").SelectedItem = CultureInfo.GetCultureInfo("fr-FR")),
+                Gui.Click("Cancel"));
+            Assert.Same(info, settings.Dicionaries.Single());
+            Assert.Equal(German, info.TargetLanguage);
+        }
+
+        [Fact]
+        public void CultureSelectPage_ReturnsChosenCulture_NullOnCancel()
+        {
+            CultureSelectPage page = new CultureSelectPage();
+            Gui.Run(() => page.ShowDialog(), Gui.Do(() => Gui.Find<ListBox>("LB_Cultures").SelectedItem = German), Gui.Click("OK"));
+            Assert.Equal(German, page.Culture);
+
+            page = new CultureSelectPage();
+            Gui.Run(() => page.ShowDialog(), Gui.Click("Cancel"));
+            Assert.Null(page.Culture);
+        }
+    }
+}
