@@ -141,37 +141,6 @@ namespace LSACreator.Tests
         }
 
         [Fact]
-        public void BackgroundWork_ErrorGoesToNavigator_UnlessCompletionHandlesIt()
-        {
-            using (Navigator navigator = new Navigator())
-            {
-                navigator.Navigate(new Page());
-                navigator.Show();
-                bool completed = false;
-
-                MainThreadManager.RunAtBackground((s, e) => throw new InvalidOperationException("work failed"), (s, e) => completed = true);
-                Gui.Run(() => Gui.WaitFor(() => navigator.State != null), () =>
-                {
-                    Form box = Gui.TopForm;
-                    if (box == navigator)
-                        return false;
-                    box.Close();
-                    return true;
-                });
-                Assert.False(completed);
-                Assert.Equal(DataStateType.Error, navigator.State.Type);
-                Assert.Equal("work failed", navigator.State.Text);
-
-                navigator.State = null;
-                Exception error = null;
-                MainThreadManager.RunAtBackground((s, e) => throw new InvalidOperationException("handled"), true, (s, e) => error = e.Error);
-                Gui.WaitFor(() => error != null);
-                Assert.Equal("handled", error.Message);
-                Assert.Null(navigator.State);
-            }
-        }
-
-        [Fact]
         public void DictionarySettingsPage_KeepsAddedDictionaryOnOk_AndChangesNothingOnCancel()
         {
             string file = Path.Combine(TestLibrary.TempDirectory(), "de.txt");

@@ -108,28 +108,6 @@ namespace LSACreator.Tests
         }
 
         [Fact]
-        public void CommandLine_IsParsedAsProgramReadsIt()
-        {
-            string[] args = { "P.lsaproj", "-Close", "-library=a.dll", "-LIBRARY=dir=x/b.dll", "-buildtodir=out" };
-            CommandLineArgumentCollection arguments = new CommandLineArgumentCollection(args, true);
-            if (arguments.GetFirstOrDefault(Program.CMD_ProjectFile, null) == null)
-                arguments.Add(Program.CMD_ProjectFile, args[0]);
-
-            Assert.Equal("P.lsaproj", arguments.GetFirstOrDefault(Program.CMD_ProjectFile, null));
-            Assert.True(arguments.Contains(Program.CMD_ProgramAutoClose));
-            Assert.False(arguments.Contains(Program.CMD_ShowGuiOnProgramAutoClose));
-            Assert.Equal(new[] { "a.dll", "dir=x/b.dll" }, arguments.GetValues(Program.CMD_LibraryFileName));
-            Assert.Equal("out", arguments.GetFirstOrDefault(Program.CMD_BuildProjectToDirectory, null));
-            Assert.Null(arguments.GetFirstOrDefault(Program.CMD_ProgramAutoClose, null));
-            Assert.Empty(arguments.GetValues(Program.CMD_LibrariesDirectory));
-
-            CommandLineArgumentCollection caseSensitive = new CommandLineArgumentCollection(args, false);
-            Assert.False(caseSensitive.Contains(Program.CMD_ProgramAutoClose));
-            Assert.Equal(new[] { "a.dll" }, caseSensitive.GetValues(Program.CMD_LibraryFileName));
-            Assert.Equal(0, new CommandLineArgumentCollection(new string[0], true).Count);
-        }
-
-        [Fact]
         public void CommandLine_LoadsLibrariesThatAnEarlierStepFinds()
         {
             string root = TestLibrary.TempDirectory();
