@@ -191,7 +191,7 @@ namespace LSACreator
 
         private static WebClient CreateLicenseServiceClient()
         {
-            WebClient client = new WebClient();
+            WebClient client = new TBS.Net.TimeoutWebClient();
             client.Encoding = Encoding.UTF8;
             client.Headers["User-Agent"] = ProductFullName;
             return client;
