@@ -176,6 +176,10 @@ namespace LSACreator.Tests
             Assert.False(page.Project.NeedSave);
             Assert.StartsWith(Path.Combine(page.Project.ProjectDirectory, "source"), german.RexFileLocation);
             Assert.True(File.Exists(german.RexFileLocation) && File.Exists(german.RexMetadataFileLocation));
+
+            // a project opened in the page: the grid shows its records, not the previous project's
+            page.Project = new Project(page.Project.ProjectLocation);
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), x => Assert.Contains(((TableRecord)x.DataBoundItem).LibraryResource, page.Project.Libraries.Single().Resources));
             Close(page);
             ApplicationSettings.Instance.ListView.ShowFlagNameColumn = false;
 

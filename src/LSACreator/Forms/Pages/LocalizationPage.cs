@@ -1271,6 +1271,7 @@ namespace LSACreator.Forms.Pages
 			if (TV_Tree.Nodes.Count == 0 || TV_Tree.Nodes[0].Tag != Project)
 			{
 				TV_Tree.Nodes.Clear();
+				TV_Tree.SelectedNode = null;
 				projNode = TV_Tree.Nodes.Add(Project.ProjectName ?? Path.GetFileNameWithoutExtension(Project.ProjectFileName));
 			}
 			else
