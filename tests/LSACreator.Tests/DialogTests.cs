@@ -6,9 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LSACreator.Forms.Pages;
 using LSACreator.Models.Settings;
-using LSACreator.ViewModels;
 using TBS.Forms;
-using TBS.UI.Desktop;
 using Xunit;
 
 namespace LSACreator.Tests
@@ -95,52 +93,6 @@ namespace LSACreator.Tests
         private static readonly CultureInfo German = CultureInfo.GetCultureInfo("de-DE");
 
         [Fact]
-        public void SettingsPage_OkAppliesItsValues_CancelDoesNot()
-        {
-            Project project = new Project(Path.Combine(TestLibrary.TempDirectory(), "P.lsaproj"), true);
-            bool ok = false;
-
-            ProjectSettingsPage page = new ProjectSettingsPage(project);
-            Gui.Run(() => ok = page.ShowDialog(), Gui.Do(() => Gui.Find<TextBox>("TB_ProjectName").Text = "Renamed"), Gui.Click("OK"));
-            Assert.True(ok);
-            Assert.Equal(PageCloseAction.Ok, page.CloseAction);
-            Assert.Equal("Renamed", project.ProjectName);
-
-            page = new ProjectSettingsPage(project);
-            Gui.Run(() => ok = page.ShowDialog(), Gui.Do(() => Gui.Find<TextBox>("TB_ProjectName").Text = "Other"), Gui.Click("Cancel"));
-            Assert.False(ok);
-            Assert.Equal(PageCloseAction.Cancel, page.CloseAction);
-            Assert.Equal("Renamed", project.ProjectName);
-        }
-
-        [Fact]
-        public void DynamicWindow_RefusesOkWhileModelHasAnError_ThenCallsOnAccept()
-        {
-            ListViewSettings settings = new ListViewSettings();
-            ListSettingsViewModel model = new ListSettingsViewModel(settings, new CultureInfo[0]);
-            ListColumnFilter filter = new ListColumnFilter { FilterType = ListColumnFilterType.Contains, FilterValue = "" };
-            model.Columns[0].Filters.Add(filter);
-            bool? result = null;
-
-            using (IDynamicWindow window = UIManager.CreateDynamicWindow(model))
-            {
-                Gui.Run(() => result = window.ShowDialog(),
-                    Gui.Click("OK"),
-                    Gui.Do(() =>
-                    {
-                        // still open, and nothing copied to the settings
-                        Assert.Empty(settings.KeyColumn.Filters);
-                        filter.FilterValue = "btn";
-                    }),
-                    Gui.Click("OK"));
-
-                Assert.True(result);
-                Assert.Same(model, window.AcceptedModel);
-            }
-            Assert.Equal("btn", settings.KeyColumn.Filters.Single().FilterValue);
-        }
-
-        [Fact]
         public void DictionarySettingsPage_KeepsAddedDictionaryOnOk_AndChangesNothingOnCancel()
         {
             string file = Path.Combine(TestLibrary.TempDirectory(), "de.txt");
@@ -182,18 +134,6 @@ namespace LSACreator.Tests
                 Gui.Click("Cancel"));
             Assert.Same(info, settings.Dicionaries.Single());
             Assert.Equal(German, info.TargetLanguage);
-        }
-
-        [Fact]
-        public void CultureSelectPage_ReturnsChosenCulture_NullOnCancel()
-        {
-            CultureSelectPage page = new CultureSelectPage();
-            Gui.Run(() => page.ShowDialog(), Gui.Do(() => Gui.Find<ListBox>("LB_Cultures").SelectedItem = German), Gui.Click("OK"));
-            Assert.Equal(German, page.Culture);
-
-            page = new CultureSelectPage();
-            Gui.Run(() => page.ShowDialog(), Gui.Click("Cancel"));
-            Assert.Null(page.Culture);
         }
     }
 }

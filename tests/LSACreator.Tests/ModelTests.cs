@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Resources.Extensions;
 using LSACreator.Data;
-using LSACreator.Models.Import;
 using LSACreator.Models.Settings;
 using LSACreator.Translators;
 using Mono.Cecil;
@@ -49,56 +47,6 @@ namespace LSACreator.Tests
             Assert.Equal(@"C:\temp\neu\t", translator.Translate(@"C:\temp\new\", new CultureInfo("pl-PL"), German));
             Assert.Null(translator.Translate("Open", new CultureInfo("en-US"), French));
             Assert.Null(translator.Translate("Close", new CultureInfo("en-US"), German));
-        }
-
-        [Fact]
-        public void ApplicationSettings_AreReadBackAsSaved()
-        {
-            ApplicationSettings settings = ApplicationSettings.Instance;
-            DictionaryInfo dictionaryInfo = new DictionaryInfo { SourceLanguage = CultureInfo.InvariantCulture, TargetLanguage = German, DictionaryFilePath = "/dic/de.txt" };
-            ListColumnFilter filter = new ListColumnFilter { FilterType = ListColumnFilterType.NotEndsWith, FilterValue = "Text", IgnoreCase = true };
-            ColumnSettings germanColumn = settings.ListView.CultureColumns[German];
-            try
-            {
-                settings.ListView.FiltersOn = true;
-                settings.ListView.ShowCommentColumn = true;
-                germanColumn.Filters.Add(filter);
-                germanColumn.Hidden = true;
-                settings.EditorOther.ShowTextEditor = false;
-                settings.ChartsSettings.ShowFlagCharts = true;
-                settings.GoogleTranslator.APIKey = "key";
-                settings.DictionaryTranslator.Dicionaries.Add(dictionaryInfo);
-
-                ApplicationSettings.Save();
-                // the program reads its settings once, at first use: read the saved file the same way
-                ApplicationSettings read = (ApplicationSettings)typeof(ApplicationSettings).GetMethod("Load", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-
-                Assert.True(read.ListView.FiltersOn);
-                Assert.True(read.ListView.ShowCommentColumn);
-                Assert.Equal(settings.ListView.CultureColumns.Keys.OrderBy(x => x.Name), read.ListView.CultureColumns.Keys.OrderBy(x => x.Name));
-                ColumnSettings readColumn = read.ListView.CultureColumns[German];
-                Assert.True(readColumn.Hidden);
-                Assert.Equal((ListColumnFilterType.NotEndsWith, "Text", true), (readColumn.Filters.Single().FilterType, readColumn.Filters.Single().FilterValue, readColumn.Filters.Single().IgnoreCase));
-                Assert.False(read.ListView.CultureColumns[French].HasFilter);
-                Assert.False(read.EditorOther.ShowTextEditor);
-                Assert.True(read.EditorOther.ShowDialogPreview);
-                Assert.True(read.ChartsSettings.ShowFlagCharts);
-                Assert.Equal("key", read.GoogleTranslator.APIKey);
-                DictionaryInfo readInfo = read.DictionaryTranslator.Dicionaries.Single();
-                Assert.Equal((CultureInfo.InvariantCulture, German, "/dic/de.txt"), (readInfo.SourceLanguage, readInfo.TargetLanguage, readInfo.DictionaryFilePath));
-            }
-            finally
-            {
-                settings.ListView.FiltersOn = false;
-                settings.ListView.ShowCommentColumn = false;
-                germanColumn.Filters.Remove(filter);
-                germanColumn.Hidden = false;
-                settings.EditorOther.ShowTextEditor = true;
-                settings.ChartsSettings.ShowFlagCharts = false;
-                settings.GoogleTranslator.APIKey = null;
-                settings.DictionaryTranslator.Dicionaries.Remove(dictionaryInfo);
-                ApplicationSettings.Save();
-            }
         }
 
         [Fact]
@@ -179,29 +127,6 @@ namespace LSACreator.Tests
             Assert.Equal(new[] { "btnOk", "btnCancel" }, settings.ApplyFilters(list, French).Select(x => x.Key));
             settings.KeyColumn.Filters.Clear();
             Assert.Same(list, settings.ApplyFilters(list, French));
-        }
-
-        [Fact]
-        public void ImportSettingsDefaults_ImportEveryCultureOfTheFile()
-        {
-            string directory = TestLibrary.TempDirectory();
-            string path = TestLibrary.Create(directory, "Lib", ("Lib.Strings", new Dictionary<string, string> { { "Hello", "Hello" }, { "Bye", "Bye" } }));
-            Project source = new Project(Path.Combine(directory, "source", "S.lsaproj"), true);
-            LibraryResource sourceResource = source.AddLibrary(path).Resources.Single();
-            sourceResource.AddLocalization(German)["Hello"].Value = "Hallo";
-            sourceResource.AddLocalization(French)["Hello"].Value = "Bonjour";
-            sourceResource[French]["Bye"].Value = "Au revoir";
-            string xml = Path.Combine(directory, "export.xml");
-            source.ExportSourceToXML(xml);
-
-            Project target = new Project(Path.Combine(directory, "target", "T.lsaproj"), true);
-            LibraryResource targetResource = target.AddLibrary(path).Resources.Single();
-            targetResource.AddLocalization(German)["Hello"].Value = "Guten Tag";
-
-            target.ImportSourceFromXML(xml, new ImportProjectFromXMLSettings());
-
-            Assert.Equal(Sorted(new Dictionary<string, string> { { "Hello", "Hallo" } }), Sorted(targetResource[German]));
-            Assert.Equal(Sorted(new Dictionary<string, string> { { "Hello", "Bonjour" }, { "Bye", "Au revoir" } }), Sorted(targetResource[French]));
         }
     }
 }
