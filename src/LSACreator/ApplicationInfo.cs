@@ -26,9 +26,9 @@ namespace LSACreator
         // a 4xx status refuses the code; GET <address>/freeware answers <Licenses><License>...</License></Licenses>.
         private static readonly string LicenseServiceAddress = ConfigurationManager.AppSettings["LicenseServiceAddress"] ?? "https://www.vendor.example/lsa/license";
 
-        private static License m_license;
+        private static License s_license;
 
-        private static List<License> m_freeLicenses;
+        private static List<License> s_freeLicenses;
 
         public static event Action<License> LicenseChanged;
 
@@ -62,10 +62,10 @@ namespace LSACreator
 
         public static License License
         {
-            get => m_license;
+            get => s_license;
             set
             {
-                m_license = value;
+                s_license = value;
                 LicenseChanged?.Invoke(value);
             }
         }
@@ -76,11 +76,11 @@ namespace LSACreator
         {
             get
             {
-                if (m_freeLicenses == null)
+                if (s_freeLicenses == null)
                 {
-                    m_freeLicenses = File.Exists(FreeLicensesFilePath) ? ReadLicenseList(File.ReadAllText(FreeLicensesFilePath)) : new List<License>();
+                    s_freeLicenses = File.Exists(FreeLicensesFilePath) ? ReadLicenseList(File.ReadAllText(FreeLicensesFilePath)) : new List<License>();
                 }
-                return m_freeLicenses;
+                return s_freeLicenses;
             }
         }
 
@@ -155,7 +155,7 @@ namespace LSACreator
             {
                 throw new LicenseServiceUnavailableException(ex);
             }
-            m_freeLicenses = ReadLicenseList(listXml);
+            s_freeLicenses = ReadLicenseList(listXml);
             Directory.CreateDirectory(ProgramDataPath);
             File.WriteAllText(FreeLicensesFilePath, listXml);
         }

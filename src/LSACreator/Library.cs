@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Resources;
 
+using TBS.Data;
 using TBS.Diagnostics;
 using TBS.Reflection;
 using TBS.Utils;

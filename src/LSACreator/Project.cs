@@ -7,6 +7,7 @@ using TBS.IO;
 using TBS.Threading;
 using TBS.Diagnostics;
 using TBS.User;
+using TBS.Data;
 using TBS;
 using TBS.Forms;
 using System.Windows.Forms;

@@ -43,12 +43,6 @@ namespace TBS.Forms
 
         internal Button Button { get; }
 
-        public string Text
-        {
-            get { return Button.Text; }
-            set { Button.Text = value; }
-        }
-
         public bool DockLeft { get; set; }
 
         public bool Enabled

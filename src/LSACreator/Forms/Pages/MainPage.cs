@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using LSACreator.Licensing;
 using TBS;
 using TBS.Controls;
+using TBS.Data;
 using TBS.Diagnostics;
 using TBS.Forms;
 using TBS.IO;

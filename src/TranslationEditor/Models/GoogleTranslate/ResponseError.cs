@@ -5,9 +5,6 @@ namespace LSACreator.Models.GoogleTranslate
 {
     public class ResponseError
     {
-        [JsonProperty("code")]
-        public int Code { get; set; }
-
         [JsonProperty("message")]
         public string Message { get; set; }
 

@@ -7,7 +7,7 @@ namespace TBS.Net
     public class TimeoutWebClient : WebClient
     {
         // Milliseconds.
-        public int Timeout { get; set; } = 30000;
+        public int Timeout { get; } = 30000;
 
         protected override WebRequest GetWebRequest(Uri address)
         {

@@ -80,25 +80,15 @@ namespace TBS.Threading
             Execute(null, false);
         }
 
-        // showErrors: an error is shown in a message box over owner and Execute returns false, instead of throwing.
-        public bool Execute(IWin32Window owner, bool showErrors)
+        public void Execute(IWin32Window owner, bool showErrors)
         {
-            try
+            using (ProgressState state = new ProgressState(m_steps.Count, m_title ?? string.Empty))
             {
-                using (ProgressState state = new ProgressState(m_steps.Count, m_title ?? string.Empty))
+                foreach (Action step in m_steps)
                 {
-                    foreach (Action step in m_steps)
-                    {
-                        using (state.Step())
-                            step();
-                    }
+                    using (state.Step())
+                        step();
                 }
-                return true;
-            }
-            catch (Exception ex) when (showErrors)
-            {
-                MessageBox.Show(owner, ex.Message, m_title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return false;
             }
         }
     }

@@ -6,7 +6,7 @@ namespace TBS.Threading
 {
     public class ProgressState : IDisposable
     {
-        private static readonly List<ProgressState> m_states = new List<ProgressState>();
+        private static readonly List<ProgressState> s_states = new List<ProgressState>();
 
         public static event Action<ProgressState> Changed;
 
@@ -14,8 +14,8 @@ namespace TBS.Threading
         {
             get
             {
-                lock (m_states)
-                    return m_states.Count > 0 ? m_states[m_states.Count - 1] : null;
+                lock (s_states)
+                    return s_states.Count > 0 ? s_states[s_states.Count - 1] : null;
             }
         }
 
@@ -33,8 +33,8 @@ namespace TBS.Threading
         {
             Count = count;
             Text = text;
-            lock (m_states)
-                m_states.Add(this);
+            lock (s_states)
+                s_states.Add(this);
             OnChanged();
         }
 
@@ -49,8 +49,8 @@ namespace TBS.Threading
             if (IsDisposed)
                 return;
             IsDisposed = true;
-            lock (m_states)
-                m_states.Remove(this);
+            lock (s_states)
+                s_states.Remove(this);
             OnChanged();
         }
 
