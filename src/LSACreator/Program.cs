@@ -344,10 +344,12 @@ namespace LSACreator
             foreach (string pluginDrfile in pluginDrfiles)
             {
                 System.Reflection.Assembly pluginDrAssembly;
+                Type[] pluginDrTypes;
 
                 try
                 {
                     pluginDrAssembly = System.Reflection.Assembly.LoadFrom(pluginDrfile);
+                    pluginDrTypes = pluginDrAssembly.GetTypes();
                 }
                 catch (Exception ex)
                 {
@@ -356,7 +358,7 @@ namespace LSACreator
                     continue;
                 }
 
-                foreach (Type type in pluginDrAssembly.GetTypes())
+                foreach (Type type in pluginDrTypes)
                 {
                     if (typeof(Plugins.Plugin).IsAssignableFrom(type))
                     {

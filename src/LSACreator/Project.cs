@@ -610,9 +610,9 @@ namespace LSACreator
 		{
 			if (_libraries.Remove(library))
 			{
+				m_needSave = true;
 				if (LibraryRemoved != null)
 				{
-					m_needSave = true;
 					if (LibraryRemoved != null)
 					{
 						LibraryRemoved(this, EventArgs.Empty);

@@ -94,6 +94,7 @@ namespace LSACreator
                 }
             }
             Comments = new Dictionary<string, string>();
+            Flags = new Dictionary<string, TranslationFlag>();
 
             
             var resourceName = resource.Name;
@@ -367,7 +368,7 @@ namespace LSACreator
 
         public void Clear()
         {
-            NeedSave = Data.Count > 0;
+            NeedSave = Data.Count > 0 || Comments.Count > 0 || Flags.Count > 0;
             Data.Clear();
             Comments.Clear();
             Flags.Clear();

@@ -44,8 +44,9 @@ namespace LSACreator
                 };
 
                 process.Start();
-                stdErr = process.StandardError.ReadToEnd();
+                System.Threading.Tasks.Task<String> stdErrReading = process.StandardError.ReadToEndAsync();
                 stdOut = process.StandardOutput.ReadToEnd();
+                stdErr = stdErrReading.Result;
                 process.WaitForExit();
 
                 if (process.ExitCode != 0)

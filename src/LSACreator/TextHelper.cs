@@ -16,8 +16,8 @@ namespace LSACreator
 				if (char.IsWhiteSpace(text[i]))
 				{
 					gotSpaces = sb.Length > 0;
-					gotEndLine = text[i] == '\n';
-					gotEndLineWithReturn = i > 0 && text[i - 1] == '\r' && text[i] == '\n';
+					gotEndLine |= text[i] == '\n';
+					gotEndLineWithReturn |= i > 0 && text[i - 1] == '\r' && text[i] == '\n';
 				}
 				else
 				{
@@ -38,6 +38,8 @@ namespace LSACreator
 					}
 					sb.Append(text[i]);
 					gotSpaces = false;
+					gotEndLine = false;
+					gotEndLineWithReturn = false;
 				}
 			}
 			return sb.ToString();

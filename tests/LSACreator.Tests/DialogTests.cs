@@ -120,7 +120,20 @@ namespace LSACreator.Tests
                     Gui.Find<ComboBox>("CB_TargetLanguage").SelectedItem = German;
                     return true;
                 },
+                // its editor: the empty last row entered and left without a source, then OK
+                Gui.Click("Edit"),
+                () =>
+                {
+                    DataGridView grid = Gui.Find<DataGridView>("DGV_Dictionary");
+                    if (grid == null)
+                        return false;
+                    grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+                    return true;
+                },
+                Gui.Click("OK"),
+                () => Gui.Find<ListView>("LV_Dictionaries") != null,
                 Gui.Click("OK"));
+            Assert.Equal("Hello\tHallo", File.ReadAllText(file).Trim());
 
             DictionaryInfo info = settings.Dicionaries.Single();
             Assert.Equal(file, info.DictionaryFilePath);

@@ -96,6 +96,10 @@ namespace LSACreator.Tests
         [Fact]
         public void AddLibrary_ByDrop_ShowsItsResourcesInTheTree_AndRemoveTakesItOut()
         {
+            // before any project: File > New project shows the file dialog (here cancelled)
+            using (Navigator navigator = new Navigator())
+                Gui.Run(() => navigator.Navigate(new LocalizationPage()).NewProject(null, EventArgs.Empty), Gui.Click("Cancel"));
+
             LocalizationPage page = Open(false);
             TreeView tree = Get<TreeView>(page, "TV_Tree");
             string directory = TestLibrary.TempDirectory();

@@ -77,6 +77,7 @@ namespace LSACreator.Tests
             Assert.False(form.Corrupted);
             Assert.Equal(Sorted(new Dictionary<string, string> { { "Title", "Main window" }, { "Zulu", "Last" } }), Sorted(form));
             Assert.True(form.IsReadOnly);
+            Assert.Equal(new object[] { 0, false }, new object[] { form.FlagCount, form["Title"].HasMetadata });
             Assert.Equal(3, library.PhraseCount);
         }
 

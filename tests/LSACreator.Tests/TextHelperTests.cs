@@ -8,6 +8,7 @@ namespace LSACreator.Tests
         public void OptymalizeTextForTranslator_CollapsesWhitespaceAndKeepsLineBreaks()
         {
             Assert.Equal("a b\nc\r\nd", TextHelper.OptymalizeTextForTranslator("  a \t b \nc\r\nd  "));
+            Assert.Equal("a\nb\r\nc", TextHelper.OptymalizeTextForTranslator("a\n  b \r\n\tc"));
         }
 
         [Fact]

@@ -10,6 +10,7 @@ using LSACreator.Forms.Pages;
 using LSACreator.Models.Settings;
 using LSACreator.Plugins;
 using LSACreator.Translators;
+using Mono.Cecil;
 using TBS.Forms;
 using Xunit;
 
@@ -135,6 +136,12 @@ namespace LSACreator.Tests
         {
             Directory.CreateDirectory(ApplicationInfo.ProgramPluginsDirectory);
             File.Copy(typeof(SamplePlugin.PseudoTranslatePlugin).Assembly.Location, Path.Combine(ApplicationInfo.ProgramPluginsDirectory, "SamplePlugin.dll"), true);
+            // beside it a plug-in whose dependency is missing: its types can't be loaded
+            AssemblyDefinition broken = AssemblyDefinition.CreateAssembly(new AssemblyNameDefinition("BrokenPlugin", new Version(1, 0)), "BrokenPlugin", ModuleKind.Dll);
+            AssemblyNameReference missing = new AssemblyNameReference("MissingDependency", new Version(1, 0));
+            broken.MainModule.AssemblyReferences.Add(missing);
+            broken.MainModule.Types.Add(new TypeDefinition("BrokenPlugin", "Plugin", Mono.Cecil.TypeAttributes.Public, new TypeReference("MissingDependency", "Base", broken.MainModule, missing)));
+            broken.Write(Path.Combine(ApplicationInfo.ProgramPluginsDirectory, "BrokenPlugin.dll"));
             try
             {
                 typeof(Program).GetMethod("LoadPlugins", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);

@@ -552,9 +552,9 @@ namespace LSACreator.Forms.Pages
                 this.Override = info.Settings.IgnoreEmptyOrNullTranslations ? !string.IsNullOrEmpty(targetValue) : true;
                 this.Status = this.Override ? TranslateRecordStatus.AutoTranslated : TranslateRecordStatus.NotFound;
                 this.m_orginalState = this.Status;
-                this.m_orginalTranslate = this.Override ? targetValue : null;
+                this.m_orginalTranslate = this.Override ? targetValue ?? String.Empty : null;
                 this.SourceValue = sourceValue;
-                this.TargetValue = targetValue;
+                this.TargetValue = targetValue ?? String.Empty;
                 this.m_targets.Add(new TranslateTarget() { Resource = target, Key = targetKey });
             }
 

@@ -631,7 +631,7 @@ namespace LSACreator.Forms.Pages
 
 		private bool AskCloseProject()
 		{
-			if (!Project.NeedSave)
+			if (Project == null || !Project.NeedSave)
 				return true;
 
 			DialogResult dialogResult = MessageBox.Show(Names.SaveProjectQuestion, Application.ProductName, MessageBoxButtons.YesNoCancel);
@@ -1015,7 +1015,7 @@ namespace LSACreator.Forms.Pages
 			});
 			if (showNeutralComment)
 			{
-				columns.Add(new SpreadsheetColumn("Neutral", x => ((TableRecord)x).Neutral.Comment, null));
+				columns.Add(new SpreadsheetColumn("Neutral Comment", x => ((TableRecord)x).Neutral.Comment, null));
 			}
 			foreach (CultureInfo culture in cultures)
 			{

@@ -57,7 +57,7 @@ namespace LSACreator.Forms.Pages
             Dictionary.Clear();
             foreach (var record in TableRecords)
             {
-                if (!Dictionary.ContainsKey(record.SourceValue))
+                if (record.SourceValue != null && !Dictionary.ContainsKey(record.SourceValue))
                     Dictionary.Add(record.SourceValue, record.TargetValue);
             }
 
@@ -96,6 +96,7 @@ namespace LSACreator.Forms.Pages
                 && DGV_Dictionary[this.DGVC_SourceValue.Index, e.RowIndex].Value == null)
             {
                 this.DGV_Dictionary[this.DGVC_SourceValue.Index, e.RowIndex].Selected = true;
+                e.Cancel = true;
             }
         }
 
