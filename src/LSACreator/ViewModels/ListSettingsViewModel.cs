@@ -25,16 +25,16 @@ namespace LSACreator.ViewModels
         public ListSettingsViewModel(ListViewSettings settings, IList<CultureInfo> currentVisibleCultures)
         {
             Settings = settings;
-            List<f<ColumnSettings, string, bool>> tmp = settings.CultureColumns
-                .Select(x => new f<ColumnSettings, string, bool>(x.Value, CultureHelper.GetDisplayName(x.Key), currentVisibleCultures.Contains(x.Key)))
+            var tmp = settings.CultureColumns
+                .Select(x => new { Settings = x.Value, Name = CultureHelper.GetDisplayName(x.Key), IsActive = currentVisibleCultures.Contains(x.Key) })
                 .OrderByDescending(x => x.IsActive)
                 .ThenBy(x => x.Name)
                 .ToList();
-            tmp.Insert(0, new f<ColumnSettings, string, bool>(settings.KeyColumn, $"#{Names.Name}", true));
-            tmp.Insert(1, new f<ColumnSettings, string, bool>(settings.NeutralColumn, $"#{Names.Neutral}", true));
+            tmp.Insert(0, new { Settings = settings.KeyColumn, Name = $"#{Names.Name}", IsActive = true });
+            tmp.Insert(1, new { Settings = settings.NeutralColumn, Name = $"#{Names.Neutral}", IsActive = true });
 
             Columns = new BindingChildCollection<ListColumnSettingsViewModel>(this);
-            foreach (f<ColumnSettings, string, bool> item in tmp)
+            foreach (var item in tmp)
             {
                 ListColumnSettingsViewModel viewItem = new ListColumnSettingsViewModel(item.Name, item.IsActive);
                 viewItem.ColumnVisible = !item.Settings.Hidden;
