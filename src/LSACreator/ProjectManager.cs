@@ -17,7 +17,7 @@ namespace LSACreator
 		public static void NewProject()
 		{
 			string fileLocation = null;
-			if (FileManager.SelectNewFile(ref fileLocation, ".lsaproj|*.lsaproj"))
+			if (FileManager.SelectNewFile(ref fileLocation, Program.ProjectFilter))
 			{
 				OpenProject(fileLocation, true);
 			}
@@ -25,7 +25,7 @@ namespace LSACreator
 		public static void OpenProject()
 		{
 			string fileLocation = null;
-			if (FileManager.SelectFile(ref fileLocation, ".lsaproj|*.lsaproj"))
+			if (FileManager.SelectFile(ref fileLocation, Program.ProjectFilter))
 			{
 				OpenProject(fileLocation, false);
 			}

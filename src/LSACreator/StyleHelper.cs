@@ -53,7 +53,7 @@ namespace LSACreator
 
 		public static Color[] GetFlagChartPallete()
 		{
-			return ((TranslationFlag[])TranslationFlag.None.GetType().GetEnumValues()).Cast<TranslationFlag>().Select(x =>
+			return ((TranslationFlag[])TranslationFlag.None.GetType().GetEnumValues()).Select(x =>
 			{
 				switch (x)
 				{

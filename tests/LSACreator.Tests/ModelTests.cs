@@ -59,7 +59,7 @@ namespace LSACreator.Tests
                 using (PreserializedResourceWriter writer = new PreserializedResourceWriter(stream))
                 {
                     writer.AddResource("Title", "Main window");
-                    writer.AddResource("Count", (object)5);
+                    writer.AddResource("Count", 5);
                     writer.AddResource("Unreadable", "1, 2", "No.Such.Type, NoSuchAssembly");
                     writer.AddResource("Zulu", "Last");
                     writer.Generate();

@@ -212,7 +212,6 @@ namespace LSACreator.Forms.Pages
 			menu_build.Items.Add(Names.Menu_ExportToLibrariesLocation, new EventHandler(ExportToLibrariesLocation), RefreshMenuProject, Properties.Resources.export_translation_16x16);
 
 			NavigatorMenuItem menu_tools = Menu.Items.Add(Names.Menu_Tools);
-			DictionaryTranslatorCreator dictionaryTranslatorCreator = new DictionaryTranslatorCreator();
 			menu_tools.Items.Add(Names.Dictionaries, new EventHandler((s, e) =>
 			{
 				DictionarySettingsPage page = new DictionarySettingsPage(ApplicationSettings.Instance.DictionaryTranslator);
@@ -360,7 +359,7 @@ namespace LSACreator.Forms.Pages
 				return;
 
 			string filePath = null;
-			if (FileManager.SelectNewFile(ref filePath, ".lsaproj|*.lsaproj", null))
+			if (FileManager.SelectNewFile(ref filePath, Program.ProjectFilter, null))
 				Project = new Project(filePath);
 		}
 
@@ -369,7 +368,7 @@ namespace LSACreator.Forms.Pages
 			if (!AskCloseProject())
 				return;
 			string filePath = null;
-			if (FileManager.SelectFile(ref filePath, ".lsaproj|*.lsaproj", null))
+			if (FileManager.SelectFile(ref filePath, Program.ProjectFilter, null))
 				Project = new Project(filePath);
 		}
 
@@ -948,15 +947,15 @@ namespace LSACreator.Forms.Pages
 				return;
 			}
 
-			DictionaryExportSettingsPage vcp = new DictionaryExportSettingsPage(TreeSelection.AllCultures);
-			vcp.ShowDialog();
-			if (vcp.CloseAction != PageCloseAction.Ok)
+			DictionaryExportSettingsPage settingsPage = new DictionaryExportSettingsPage(TreeSelection.AllCultures);
+			settingsPage.ShowDialog();
+			if (settingsPage.CloseAction != PageCloseAction.Ok)
 				return;
 
 			string dictionaryFile = null;
 			if (FileManager.SelectNewFile(ref dictionaryFile, "*.txt|*.txt", null))
 			{
-				MainThreadManager.RunAtBackgroundT<DictionaryExportSettings, int>(vcp.Settings, delegate(object s, SmartDoWorkEventArgs<DictionaryExportSettings, int> bwe)
+				MainThreadManager.RunAtBackgroundT<DictionaryExportSettings, int>(settingsPage.Settings, delegate(object s, SmartDoWorkEventArgs<DictionaryExportSettings, int> bwe)
 				{
 					Dictionary<string, string> dictionary = new Dictionary<string, string>();
 					int dublicateCount = 0;
@@ -985,7 +984,7 @@ namespace LSACreator.Forms.Pages
 					bwe.NavigatorState = NavigatorState.CreateOkState(Names.ExportTXTDictionaryResultF.ErrorSafeFormat(bwe.Result));
 					try
 					{
-						if (vcp.Settings.OpenExportedFile)
+						if (settingsPage.Settings.OpenExportedFile)
 							System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(dictionaryFile) { UseShellExecute = true });
 					}
 					catch { }
@@ -1021,7 +1020,7 @@ namespace LSACreator.Forms.Pages
 			{
 				columns.Add(new SpreadsheetColumn(SpreadsheetExportFileInfo.GetCultureColumnId(culture), x => ((TableRecord)x)[culture], (x, v) => { ((TableRecord)x)[culture] = v; }));
 				if (showComment)
-					columns.Add(new SpreadsheetColumn(SpreadsheetExportFileInfo.GetCultureCommandColumnId(culture), x => ((TableRecord)x).GetTableRecordCulture(culture, false)?.Comment, (x, v) => { ((TableRecord)x).GetTableRecordCulture(culture, true).Comment = v; }));
+					columns.Add(new SpreadsheetColumn(SpreadsheetExportFileInfo.GetCultureCommentColumnId(culture), x => ((TableRecord)x).GetTableRecordCulture(culture, false)?.Comment, (x, v) => { ((TableRecord)x).GetTableRecordCulture(culture, true).Comment = v; }));
 			}
 			return columns;
 		}
@@ -1034,11 +1033,11 @@ namespace LSACreator.Forms.Pages
 				return;
 			}
 
-			SpreadsheetExportSettingsPage vcp = new SpreadsheetExportSettingsPage();
-			vcp.ShowDialog();
-			if (vcp.CloseAction != PageCloseAction.Ok)
+			SpreadsheetExportSettingsPage settingsPage = new SpreadsheetExportSettingsPage();
+			settingsPage.ShowDialog();
+			if (settingsPage.CloseAction != PageCloseAction.Ok)
 				return;
-			SpreadsheetExportSettings settings = vcp.Settings;
+			SpreadsheetExportSettings settings = settingsPage.Settings;
 
 
 
@@ -1079,11 +1078,11 @@ namespace LSACreator.Forms.Pages
 				return;
 			}
 
-			SpreadsheetImportSettingsPage vcp = new SpreadsheetImportSettingsPage();
-			vcp.ShowDialog();
-			if (vcp.CloseAction != PageCloseAction.Ok)
+			SpreadsheetImportSettingsPage settingsPage = new SpreadsheetImportSettingsPage();
+			settingsPage.ShowDialog();
+			if (settingsPage.CloseAction != PageCloseAction.Ok)
 				return;
-			SpreadsheetImportSettings settings = vcp.Settings;
+			SpreadsheetImportSettings settings = settingsPage.Settings;
 
 			string excelFile = null;
 			if (FileManager.SelectFile(ref excelFile, "*.xlsx|*.xlsx"))

@@ -72,7 +72,7 @@ namespace LSACreator.Forms.Pages
                 if (start_index >= 0)
                     scriptText = scriptText.Insert(start_index, item);
                 else
-                    scriptText = scriptText += item;
+                    scriptText += item;
 
                 // Nastavení a obnovení indexů
                 TB_LibraryPostBuildScript.Text = scriptText;
