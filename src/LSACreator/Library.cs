@@ -147,17 +147,17 @@ namespace LSACreator
 
 		private IEnumerable<Tuple<CultureInfo, IEnumerable<Tuple<LibraryResource, ResourceData>>>> GetResourcesByCulture()
 		{
-			var groupedDictity = new Dictionary<CultureInfo, List<Tuple<LibraryResource, ResourceData>>>();
+			var resourcesByCulture = new Dictionary<CultureInfo, List<Tuple<LibraryResource, ResourceData>>>();
 			foreach (var resource in Resources)
 			{
 				foreach (var locResource in resource.Localizations)
 				{
-					if (!groupedDictity.ContainsKey(locResource.Culture))
-						groupedDictity.Add(locResource.Culture, new List<Tuple<LibraryResource, ResourceData>>());
-					groupedDictity[locResource.Culture].Add(new Tuple<LibraryResource, ResourceData>(resource, locResource));
+					if (!resourcesByCulture.ContainsKey(locResource.Culture))
+						resourcesByCulture.Add(locResource.Culture, new List<Tuple<LibraryResource, ResourceData>>());
+					resourcesByCulture[locResource.Culture].Add(new Tuple<LibraryResource, ResourceData>(resource, locResource));
 				}
 			}
-			return groupedDictity.Select(i => new Tuple<CultureInfo, IEnumerable<Tuple<LibraryResource, ResourceData>>>(i.Key, i.Value));
+			return resourcesByCulture.Select(i => new Tuple<CultureInfo, IEnumerable<Tuple<LibraryResource, ResourceData>>>(i.Key, i.Value));
 		}
 
 		public LibraryBuildResult[] Build(LibraryBuildSettings buildSettings)
@@ -168,9 +168,9 @@ namespace LSACreator
 			AssemblyDefinition myAsmBuilder = null;
 			ModuleDefinition myAsmBuilderModule = null;
 
-			foreach (var kv in GetResourcesByCulture())
+			foreach (var cultureLocalizations in GetResourcesByCulture())
 			{
-				var culture = kv.Item1;
+				var culture = cultureLocalizations.Item1;
 				var outputDirectory = Path.Combine(buildSettings.OutputDirectory, culture.Name);
 				Directory.CreateDirectory(outputDirectory);
 
@@ -223,24 +223,24 @@ namespace LSACreator
 					item.Version = new Version(2, 0);
 				}
 				//compile
-				foreach (var kv2 in kv.Item2)
+				foreach (var localization in cultureLocalizations.Item2)
 				{
 					var hashSet = new System.Collections.Generic.HashSet<string>();
 					using (var strem = new MemoryStream())
 					{
 						using (var resourceWritter = new ResourceWriter(strem))
 						{
-							foreach (var kv3 in kv2.Item2)
+							foreach (var record in localization.Item2)
 							{
-								if (hashSet.Add(kv3.Key.ToLower()))
+								if (hashSet.Add(record.Key.ToLower()))
 								{
-									resourceWritter.AddResource(kv3.Key, kv3.Value);
+									resourceWritter.AddResource(record.Key, record.Value);
 								}
 							}
 
 							resourceWritter.Generate();
 							var byteData = strem.ToArray();
-							var res = new EmbeddedResource(kv2.Item2.NameResourceFile, ManifestResourceAttributes.Public, byteData);
+							var res = new EmbeddedResource(localization.Item2.NameResourceFile, ManifestResourceAttributes.Public, byteData);
 							myAsmBuilderModule.Resources.Add(res);
 						}
 					}

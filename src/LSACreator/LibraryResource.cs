@@ -291,9 +291,9 @@ namespace LSACreator
             // Jeżeli UI jest załadowane to wyświetl MessageBox
             if (Program.MainForm.Created)
             {
-              var d = MessageBox.Show(e.Message, Names.TranslatorError, MessageBoxButtons.AbortRetryIgnore);
-              if (d == DialogResult.Retry) retried = true;
-              else if (d == DialogResult.Abort) throw new TBS.User.UserException(string.Empty);
+              var dialogResult = MessageBox.Show(e.Message, Names.TranslatorError, MessageBoxButtons.AbortRetryIgnore);
+              if (dialogResult == DialogResult.Retry) retried = true;
+              else if (dialogResult == DialogResult.Abort) throw new TBS.User.UserException(string.Empty);
             }
             else throw;
           }

@@ -328,11 +328,11 @@ namespace LSACreator
                 return;
             }
 
-            string[] pluginDrfiles = null;
+            string[] pluginFiles = null;
 
             try
             {
-                pluginDrfiles = Directory.GetFiles(ApplicationInfo.ProgramPluginsDirectory, "*.dll");
+                pluginFiles = Directory.GetFiles(ApplicationInfo.ProgramPluginsDirectory, "*.dll");
             }
             catch (Exception ex)
             {
@@ -341,15 +341,15 @@ namespace LSACreator
                 return;
             }
 
-            foreach (string pluginDrfile in pluginDrfiles)
+            foreach (string pluginFile in pluginFiles)
             {
-                System.Reflection.Assembly pluginDrAssembly;
-                Type[] pluginDrTypes;
+                System.Reflection.Assembly pluginAssembly;
+                Type[] pluginTypes;
 
                 try
                 {
-                    pluginDrAssembly = System.Reflection.Assembly.LoadFrom(pluginDrfile);
-                    pluginDrTypes = pluginDrAssembly.GetTypes();
+                    pluginAssembly = System.Reflection.Assembly.LoadFrom(pluginFile);
+                    pluginTypes = pluginAssembly.GetTypes();
                 }
                 catch (Exception ex)
                 {
@@ -358,7 +358,7 @@ namespace LSACreator
                     continue;
                 }
 
-                foreach (Type type in pluginDrTypes)
+                foreach (Type type in pluginTypes)
                 {
                     if (typeof(Plugins.Plugin).IsAssignableFrom(type))
                     {

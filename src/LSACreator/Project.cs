@@ -220,10 +220,10 @@ namespace LSACreator
 					Library library = AddLibraryInner(locationEl.Value, true);
 					if (library != null)
 					{
-						var dic = Path.Combine(SourceDirectory, library.Name);
-						if (Directory.Exists(dic))
+						var libraryDirectory = Path.Combine(SourceDirectory, library.Name);
+						if (Directory.Exists(libraryDirectory))
 						{
-							foreach (var file in Directory.GetFiles(dic))
+							foreach (var file in Directory.GetFiles(libraryDirectory))
 							{
 								library.AddResourceFile(file);
 							}
@@ -361,7 +361,7 @@ namespace LSACreator
 
 			if (settings.RemoveLibrariesNotExistingInImportingFile)
 			{
-				var magicLibraries = new List<Library>();
+				var librariesInImportingFile = new List<Library>();
 				var libElements = librariesEl.Elements(typeof(Library).Name);
 				foreach (var libElement in libElements)
 				{
@@ -371,14 +371,14 @@ namespace LSACreator
 						var library = Libraries.Where(i => i.Name == alibName.Value).FirstOrDefault();
 						if (library != null)
 						{
-							magicLibraries.Add(library);
+							librariesInImportingFile.Add(library);
 						}
 					}
 				}
 
 				foreach (var library in Libraries.ToArray())
 				{
-					if (!magicLibraries.Contains(library))
+					if (!librariesInImportingFile.Contains(library))
 					{
 						RemoveLibrary(library);
 					}
@@ -402,7 +402,7 @@ namespace LSACreator
 								}
 								break;
 							case ImportLocalizationClearType.OnlyNotExistigInImportingFile:
-								List<ResourceData> magicDatas = new List<ResourceData>();
+								List<ResourceData> localizationsInImportingFile = new List<ResourceData>();
 								var resourceElements = libraryEl.Elements(typeof(LibraryResource).Name);
 								foreach (var resourceElement in resourceElements)
 								{
@@ -430,7 +430,7 @@ namespace LSACreator
 													var data = resource.Localizations.Where(i => i.Culture != null && i.Culture.Name == ci.Name).FirstOrDefault();
 													if (library != null)
 													{
-														magicDatas.Add(data);
+														localizationsInImportingFile.Add(data);
 													}
 												}
 											}
@@ -444,7 +444,7 @@ namespace LSACreator
 										if (settings.ImportCulture.Name == "" || settings.ImportCulture.Name == data.Culture.Name)
 										{
 
-											if (!magicDatas.Contains(data))
+											if (!localizationsInImportingFile.Contains(data))
 											{
 												resource.RemoveLocalization(data);
 											}

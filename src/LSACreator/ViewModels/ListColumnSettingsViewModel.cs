@@ -76,11 +76,11 @@ namespace LSACreator.ViewModels
         /// Initializes a new instance of the <see cref="ListColumnSettingsViewModel"/> class.
         /// </summary>
         /// <param name="name">The name.</param>
-        /// <param name="isIsActive">if set to <c>true</c> [is is active].</param>
-        public ListColumnSettingsViewModel(string name, bool isIsActive)
+        /// <param name="isActive">if set to <c>true</c> [is active].</param>
+        public ListColumnSettingsViewModel(string name, bool isActive)
         {
             Name = name;
-            IsActive = isIsActive;
+            IsActive = isActive;
             Filters = new BindingChildCollection<ListColumnFilter>(this);
         }
 

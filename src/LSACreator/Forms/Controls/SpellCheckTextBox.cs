@@ -49,10 +49,10 @@ namespace LSACreator.Forms.Controls
             {
                 if (value != null)
                 {
-                    var dictionary = TryLoadLanguage(value, false);
-                    s_checker.Culture = dictionary ?? value;
-                    s_checker.SetCanCheckText(m_textBox, (dictionary != null));
-                    if ((dictionary != null) && (!m_loaded))
+                    var dictionaryCulture = TryLoadLanguage(value, false);
+                    s_checker.Culture = dictionaryCulture ?? value;
+                    s_checker.SetCanCheckText(m_textBox, (dictionaryCulture != null));
+                    if ((dictionaryCulture != null) && (!m_loaded))
                     {
                         s_checker.SetShowSpellCheckMenu(m_textBox, true);
                         s_checker.Check(m_textBox);

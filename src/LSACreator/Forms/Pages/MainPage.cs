@@ -174,9 +174,9 @@ namespace LSACreator.Forms.Pages
 
         private static void ApplyResourceToControl(ComponentResourceManager res, Control control, CultureInfo lang)
         {
-            foreach (Control control2 in control.Controls)
+            foreach (Control childControl in control.Controls)
             {
-                ApplyResourceToControl(res, control2, lang);
+                ApplyResourceToControl(res, childControl, lang);
             }
 
             string resourceText = res.GetString($"{control.Name}.Text");

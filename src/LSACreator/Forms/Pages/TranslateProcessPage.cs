@@ -300,9 +300,9 @@ namespace LSACreator.Forms.Pages
         {
             this.Mode = TranslateProcessMode.Translating;
             this.Info.Cache.Clear();
-            this.Info.TranslatedDelegate = (p1, p2, p3, p4) => this.Invoke(new TranslatedDelegate(Translated), p1, p2, p3, p4);
-            this.Info.TranslateErrorDelegate = (p1, p2, p3) => this.Invoke(new TranslateErrorDelegate(TranslateError), p1, p2, p3);
-            this.Info.TranslateFormCacheDelegate = (p1, p2, p3) => this.Invoke(new TranslateFormCacheDelegate(TranslateFormCache), p1, p2, p3);
+            this.Info.TranslatedDelegate = (toTranslate, translated, target, targetKey) => this.Invoke(new TranslatedDelegate(Translated), toTranslate, translated, target, targetKey);
+            this.Info.TranslateErrorDelegate = (toTranslate, target, targetKey) => this.Invoke(new TranslateErrorDelegate(TranslateError), toTranslate, target, targetKey);
+            this.Info.TranslateFormCacheDelegate = (toTranslate, target, targetKey) => this.Invoke(new TranslateFormCacheDelegate(TranslateFormCache), toTranslate, target, targetKey);
 
             RunAtBackground((s, e) =>
             {
@@ -371,22 +371,22 @@ namespace LSACreator.Forms.Pages
         {
             if (ApplicationInfo.IsFreewareVersion) { this.Navigator.HandleError(new UserException(Names.FreeLicenseOperationLock)); return; }
 
-            DictionaryExportSettingsPage skvcp = new DictionaryExportSettingsPage();
-            skvcp.ShowDialog();
-            if (skvcp.CloseAction != PageCloseAction.Ok) { return; }
+            DictionaryExportSettingsPage settingsPage = new DictionaryExportSettingsPage();
+            settingsPage.ShowDialog();
+            if (settingsPage.CloseAction != PageCloseAction.Ok) { return; }
 
             string dictionaryFile = null;
             if (FileManager.SelectNewFile(ref dictionaryFile, "*.txt|*.txt"))
             {
-                RunAtBackgroundT<DictionaryExportSettings, int>(skvcp.Settings, (s, bwe) =>
+                RunAtBackgroundT<DictionaryExportSettings, int>(settingsPage.Settings, (s, bwe) =>
                 {
                     Dictionary<string, string> exportDictionary = new Dictionary<string, string>();
                     int omittedEntries = 0;
 
-                    foreach (TranslateRecord ro in m_records)
+                    foreach (TranslateRecord record in m_records)
                     {
-                        string key = bwe.Argument.SourceColumn.IsKeyColumn ? ro.SourceValue : ro.TargetValue;
-                        string value = bwe.Argument.SourceColumn.IsKeyColumn ? ro.TargetValue : ro.SourceValue;
+                        string key = bwe.Argument.SourceColumn.IsKeyColumn ? record.SourceValue : record.TargetValue;
+                        string value = bwe.Argument.SourceColumn.IsKeyColumn ? record.TargetValue : record.SourceValue;
                         if (key == null) { continue; }
                         if (bwe.Argument.IgnoreEmptyValues && string.IsNullOrEmpty(value)) { continue; }
 
@@ -400,7 +400,7 @@ namespace LSACreator.Forms.Pages
                 }, (s, bwe) =>
                 {
                     bwe.NavigatorState = NavigatorState.CreateOkState(Names.ExportTXTDictionaryResultF.ErrorSafeFormat(bwe.Result));
-                    try { if (skvcp.Settings.OpenExportedFile) { System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(dictionaryFile) { UseShellExecute = true }); } }
+                    try { if (settingsPage.Settings.OpenExportedFile) { System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(dictionaryFile) { UseShellExecute = true }); } }
                     catch { }
                 });
             }

@@ -7,6 +7,6 @@ namespace LSACreator.Models.Export
     {
         public static string GetCultureColumnId(CultureInfo culture) => culture.Name;
 
-        public static string GetCultureCommandColumnId(CultureInfo culture) => culture.Name + " Comment";
+        public static string GetCultureCommentColumnId(CultureInfo culture) => culture.Name + " Comment";
     }
 }
